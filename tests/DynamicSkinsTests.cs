@@ -56,14 +56,15 @@ public class DynamicSkinsTests
     }
 
     [Fact]
-    public void A_modification_whose_bone_is_missing_is_skipped_with_a_warning_while_the_others_attach()
+    public void A_modification_whose_bone_or_renderer_is_missing_is_skipped_with_a_warning_while_the_others_attach()
     {
-        GameObject model = Host.Model(Host.BuildBody("HuntressBody", 72, new[] { "head" }));
+        GameObject model = Host.Model(Host.BuildBody("HuntressBody", 44, new[] { "head" }));
 
         string log = Game.Log(() => Game.Skins("HuntressBody")[1].Apply(model));
 
         Assert.Contains("[Warning:GroveChildren] Skipped \"Tail.prefab\" of TALMERO_SKIN_GROVEHUNTRESSDYNAMIC_NAME on \"mdlHuntressBody\": no bone \"base\"", log);
-        Assert.Equal(new[] { "DangleR", "DangleL" }, model.GetComponentsInChildren<DynamicBone>(true).Select(p => p.m_Root.name));
-        Assert.Equal(new[] { 39, 44 }, InactiveRenderers(model));
+        Assert.Contains("[Warning:GroveChildren] Skipped \"DangleR.prefab\" of TALMERO_SKIN_GROVEHUNTRESSDYNAMIC_NAME on \"mdlHuntressBody\": no renderer 44", log);
+        Assert.Equal(new[] { "DangleL" }, model.GetComponentsInChildren<DynamicBone>(true).Select(p => p.m_Root.name));
+        Assert.Equal(new[] { 39 }, InactiveRenderers(model));
     }
 }
