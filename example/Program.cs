@@ -28,15 +28,16 @@ foreach (GameObject body in bodies)
     GameObject model = Host.Model(body);
     foreach (SkinDef skin in BodyCatalog.GetBodySkins(BodyCatalog.FindBodyIndex(body)).Skip(1))
     {
-        Renderer[] renderers = model.GetComponentsInChildren<Renderer>(true);
-        (Material, Mesh)[] before = renderers.Select(r => (r.sharedMaterial, ((SkinnedMeshRenderer)r).sharedMesh)).ToArray();
+        // The host's renderers are all skinned, so these indices are the plug-in's.
+        SkinnedMeshRenderer[] renderers = model.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+        (Material, Mesh)[] before = renderers.Select(r => (r.sharedMaterial, r.sharedMesh)).ToArray();
         skin.Apply(model);
         Console.WriteLine($"{skin.name} on {model.name}");
         for (int i = 0; i < renderers.Length; i++)
         {
-            if (before[i] != (renderers[i].sharedMaterial, ((SkinnedMeshRenderer)renderers[i]).sharedMesh))
+            if (before[i] != (renderers[i].sharedMaterial, renderers[i].sharedMesh))
             {
-                Console.WriteLine($"  renderer {i}: mesh {((SkinnedMeshRenderer)renderers[i]).sharedMesh?.name ?? "none"}, material {Describe(renderers[i].sharedMaterial)}");
+                Console.WriteLine($"  renderer {i}: mesh {renderers[i].sharedMesh?.name ?? "none"}, material {Describe(renderers[i].sharedMaterial)}");
             }
         }
         PrintParts(model);

@@ -66,9 +66,13 @@ namespace RuneFoxMods.DynamicSkins
             string skipped = $"Skipped \"{modification.objectToAdd}\" of {modification.skinName} on \"{modelObject.name}\": ";
             Transform bone = bones.FirstOrDefault(b => b.name == modification.parentName);
             GameObject prefab = modification.assetBundle.LoadAsset<GameObject>(modification.objectToAdd);
-            if (!bone || !prefab || (modification.makeRendererInactive && rendererIndex >= renderers.Length))
+            string missing = !bone ? $"no bone \"{modification.parentName}\""
+                : !prefab ? "no such prefab in the bundle"
+                : modification.makeRendererInactive && rendererIndex >= renderers.Length ? $"no renderer {rendererIndex}"
+                : null;
+            if (missing != null)
             {
-                InstanceLogger?.LogWarning(skipped + (!bone ? $"no bone \"{modification.parentName}\"" : !prefab ? "no such prefab in the bundle" : $"no renderer {rendererIndex}"));
+                InstanceLogger?.LogWarning(skipped + missing);
                 return;
             }
 

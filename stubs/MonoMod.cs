@@ -32,6 +32,7 @@ namespace MonoMod.RuntimeDetour.HookGen
     public static class HookEndpointManager
     {
         private static readonly Dictionary<MethodBase, List<Delegate>> hooks = new Dictionary<MethodBase, List<Delegate>>();
+        private static readonly Dictionary<Type, Func<Func<object[], object>, Delegate>> origFactories = new Dictionary<Type, Func<Func<object[], object>, Delegate>>();
 
         /// <summary>Set by the innermost orig, so that the method's next call runs its own body.</summary>
         [ThreadStatic]
@@ -78,13 +79,25 @@ namespace MonoMod.RuntimeDetour.HookGen
                 ? (Func<object[], object>)(a => { CallHook(method, methodHooks, level - 1, a[0], a.Skip(1).ToArray()); return null; })
                 : a => { runBody = method; return Invoke(method, a[0], a.Skip(1).ToArray()); };
 
-            // orig has the delegate type of the hook's first parameter; it passes self and the arguments on to next.
-            Type origType = hook.Method.GetParameters()[0].ParameterType;
-            ParameterExpression[] parameters = origType.GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
-            Expression arguments = Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object))));
-            Delegate orig = Expression.Lambda(origType, Expression.Invoke(Expression.Constant(next), arguments), parameters).Compile();
-
+            Delegate orig = OrigFactory(hook.Method.GetParameters()[0].ParameterType)(next);
             Invoke(hook.Method, hook.Target, new object[] { orig, self }.Concat(args).ToArray());
+        }
+
+        /// <summary>
+        /// Compiled once for each orig delegate type: it makes an orig of that type that passes self and
+        /// the arguments on to next.
+        /// </summary>
+        private static Func<Func<object[], object>, Delegate> OrigFactory(Type origType)
+        {
+            if (!origFactories.TryGetValue(origType, out Func<Func<object[], object>, Delegate> factory))
+            {
+                ParameterExpression next = Expression.Parameter(typeof(Func<object[], object>));
+                ParameterExpression[] parameters = origType.GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+                Expression arguments = Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object))));
+                LambdaExpression orig = Expression.Lambda(origType, Expression.Invoke(next, arguments), parameters);
+                origFactories[origType] = factory = Expression.Lambda<Func<Func<object[], object>, Delegate>>(orig, next).Compile();
+            }
+            return factory;
         }
 
         /// <summary>Throws what the method throws, not reflection's wrapper.</summary>
