@@ -43,8 +43,9 @@ namespace RuneFoxMods.DynamicSkins
         /// <summary>Hook body for SkinDef.Apply.</summary>
         public void SkinDefApply(Action<SkinDef, GameObject> orig, SkinDef self, GameObject modelObject)
         {
-            orig(self, modelObject);
+            // Taken off first, so that the renderers made active again get what the new skin does to them.
             RemoveModifications(modelObject);
+            orig(self, modelObject);
             if (!skinDefs.Contains(self) || !modifications.TryGetValue(self.nameToken, out Dictionary<int, Modification> byIndex))
             {
                 return;
@@ -121,6 +122,8 @@ namespace RuneFoxMods.DynamicSkins
             }
             foreach (GameObject part in state.parts)
             {
+                // Destroy waits for the end of the frame; detached, the part is no longer among the model's renderers and bones.
+                part.transform.parent = null;
                 UnityEngine.Object.Destroy(part);
             }
             foreach (GameObject rendererObject in state.renderers)

@@ -77,7 +77,19 @@ namespace MonoMod.RuntimeDetour.HookGen
             Delegate hook = methodHooks[level];
             Func<object[], object> next = level > 0
                 ? (Func<object[], object>)(a => { CallHook(method, methodHooks, level - 1, a[0], a.Skip(1).ToArray()); return null; })
-                : a => { runBody = method; return Invoke(method, a[0], a.Skip(1).ToArray()); };
+                : a =>
+                {
+                    runBody = method;
+                    try
+                    {
+                        return Invoke(method, a[0], a.Skip(1).ToArray());
+                    }
+                    finally
+                    {
+                        // Also where the method was never entered, so that its next call runs the hooks.
+                        runBody = null;
+                    }
+                };
 
             Delegate orig = OrigFactory(hook.Method.GetParameters()[0].ParameterType)(next);
             Invoke(hook.Method, hook.Target, new object[] { orig, self }.Concat(args).ToArray());
