@@ -11,7 +11,7 @@ using UnityEngine.AddressableAssets;
 public static class Host
 {
     /// <summary>Each body with as many renderers as the plug-in's highest index there needs, and the bones its parts hang on.</summary>
-    public static readonly (string name, int renderers, string[] bones)[] Bodies =
+    public static readonly (string name, int rendererCount, string[] bones)[] Bodies =
     {
         ("HuntressBody", 72, new[] { "base", "head" }),
         ("EngiBody", 91, new[] { "base", "chest", "stomach" }),
@@ -28,13 +28,13 @@ public static class Host
     public static readonly Shader GameShader = new Shader { name = "HGStandard" };
 
     /// <summary>A body whose model has the renderers, then an armature with the bones, and a ModelSkinController with one default skin.</summary>
-    public static GameObject BuildBody(string name, int renderers, string[] bones)
+    public static GameObject BuildBody(string name, int rendererCount, string[] bones)
     {
         GameObject body = new GameObject(name);
         GameObject model = new GameObject("mdl" + name);
         model.transform.parent = body.transform;
         body.AddComponent<ModelLocator>().modelTransform = model.transform;
-        for (int i = 0; i < renderers; i++)
+        for (int i = 0; i < rendererCount; i++)
         {
             GameObject rendererObject = new GameObject("Renderer" + i);
             rendererObject.transform.parent = model.transform;
@@ -54,7 +54,7 @@ public static class Host
         return body;
     }
 
-    public static GameObject[] BuildBodies() => Bodies.Select(b => BuildBody(b.name, b.renderers, b.bones)).ToArray();
+    public static GameObject[] BuildBodies() => Bodies.Select(b => BuildBody(b.name, b.rendererCount, b.bones)).ToArray();
 
     public static GameObject Model(GameObject body) => body.GetComponent<ModelLocator>().modelTransform.gameObject;
 
